@@ -15,9 +15,9 @@ namespace IDisposableDemo {
 
       // The using block calls Dispose when it exits, even if an exception is thrown inside it.
       using (MyResource z = new MyResource(3, IntPtr.Zero)) {
-        Console.WriteLine("in using block for MyResource object with id = 32");
+        Console.WriteLine("in using block for MyResource object with id = 3");
       }
-      Console.WriteLine("after using block for MyResource object with id = 32");
+      Console.WriteLine("after using block for MyResource object with id = 3");
     }
   }
 }
